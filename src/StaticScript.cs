@@ -1,0 +1,27 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class StaticScript : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        StartCoroutine(Disappear());
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    /// <summary>
+    /// Shows static for a quarter second, then hides itself.
+    /// </summary>
+    IEnumerator Disappear() {
+        yield return new WaitForSeconds(0.25f);
+        this.enabled = false;
+        gameObject.SetActive(false);
+    }
+}

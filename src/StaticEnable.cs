@@ -16,8 +16,7 @@ public class StaticEnable : MonoBehaviour
     }
 
     /// <summary>
-    /// Enabling the script again restarts its Start coroutine only the first time, since Start runs
-    /// once per component.
+    /// Shows the static; enabling its script starts the coroutine that hides it again.
     /// </summary>
     public void EnableStatic() {
         staticGameObject.SetActive(true);

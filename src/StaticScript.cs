@@ -4,8 +4,8 @@ using System.Collections.Generic;
 
 public class StaticScript : MonoBehaviour
 {
-    // Start is called before the first frame update
-    void Start()
+    // OnEnable is called each time the script is enabled on an active object
+    void OnEnable()
     {
         StartCoroutine(Disappear());
     }

@@ -62,14 +62,18 @@ public class GameTests
     }
 
     [Fact]
-    public void StaticHidesAfterAQuarterSecond()
+    public void StaticHidesAfterAQuarterSecondEachTime()
     {
-        Kick();
-        Hit("Static");
-        Frames(0.2f);
-        Assert.True(staticObject.activeSelf);
-        Frames(0.1f);
-        Assert.False(staticObject.activeSelf);
+        for (int flash = 0; flash < 2; flash++)
+        {
+            Kick();
+            Hit("Static");
+            Frames(0.2f);
+            Assert.True(staticObject.activeSelf);
+            Frames(0.1f);
+            Assert.False(staticObject.activeSelf);
+            Hit("Resetter");
+        }
     }
 
     [Theory]

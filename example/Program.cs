@@ -33,7 +33,7 @@ public static class Program
                 case "hit": Hit(words[1]); Frames(1f / 60); break;
                 case "cancel": menu?.CancelQuit(); break;
                 case "load": menu?.LoadScene(words[1]); break;
-                default: Console.WriteLine("commands: hold N, release, esc, wait S, hit TAG, cancel, load NAME"); continue;
+                default: continue;
             }
             GameObject[] shown = { kicker, staticObject, quitPanel, donePanel, highScoreText };
             Console.WriteLine(Engine.sceneName != "Game" ? "scene " + Engine.sceneName
@@ -88,7 +88,6 @@ public static class Program
         GameObject football = Make("Football");
         Engine.objects.Remove(football); // a prefab
         football.AddComponent<Rigidbody>();
-        football.AddComponent<Collider>();
         BallColllide ballColllide = football.AddComponent<BallColllide>();
         ballColllide.madClip = new VideoClip { name = "mad" };
         ballColllide.happyClip = new VideoClip { name = "happy" };

@@ -66,7 +66,10 @@ public class FootballScript : MonoBehaviour
 
         // 5. Reset UI and Hide this sample ball
         percentVelocity = 0;
-        speedSlider.value = 0;
+        if (speedSlider != null)
+        {
+            speedSlider.value = 0;
+        }
         // Hiding the sample stops Update, so no new power builds until a resetter re-enables it.
         this.gameObject.SetActive(false);
     }

@@ -6,6 +6,7 @@ public class MenuController : MonoBehaviour
     public GameObject quitPanel;
     public GameObject sampleBall;
     public GameObject timer;
+    bool sampleWasActive;
 
     // Start is called before the first frame update
     void Start()
@@ -20,6 +21,7 @@ public class MenuController : MonoBehaviour
         // is open.
         if(Input.GetKeyDown(KeyCode.Escape))
         {
+            sampleWasActive |= sampleBall.activeSelf;
             sampleBall.SetActive(false);
             timer.SetActive(false);
             quitPanel.SetActive(true);
@@ -31,7 +33,8 @@ public class MenuController : MonoBehaviour
     /// </summary>
     public void CancelQuit()
     {
-        sampleBall.SetActive(true);
+        sampleBall.SetActive(sampleWasActive || sampleBall.activeSelf);
+        sampleWasActive = false;
         timer.SetActive(true);
         quitPanel.SetActive(false);
     }

@@ -188,7 +188,7 @@ public static class Engine
         (Input.heldBefore, Input.held) = (Input.held, keys);
         foreach (Behaviour behaviour in objects.SelectMany(o => o.components.OfType<Behaviour>()).ToList())
         {
-            if (behaviour.enabled && behaviour.gameObject.activeSelf && objects.Contains(behaviour.gameObject))
+            if (behaviour.enabled && behaviour.gameObject.activeSelf)
             {
                 if (!behaviour.started)
                 {

@@ -3,8 +3,6 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using static Program;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class GameTests
 {
     public GameTests()
@@ -101,6 +99,10 @@ public class GameTests
         Assert.True(kicker.activeSelf && menu.timer.activeSelf && !quitPanel.activeSelf);
         Frames(1);
         Assert.Equal("34", clockText.text);
+        Kick();
+        Frames(1 / 60f, KeyCode.Escape);
+        menu.CancelQuit();
+        Assert.False(kicker.activeSelf);
         menu.LoadScene("Menu");
         Assert.Equal("Menu", Engine.sceneName);
     }

@@ -41,7 +41,7 @@ public class FootballScript : MonoBehaviour
     public void ShootBall()
     {
         // 1. Instantiate
-        GameObject sampleBall = Instantiate(footballPrefab, transform.position, transform.rotation) as GameObject;
+        GameObject sampleBall = Instantiate(footballPrefab, transform.position, transform.rotation);
 
         // 2. Pass references to the projectile so it knows who to toggle and which videoPlayer to use
         sampleBall.GetComponent<BallColllide>().sampleFootball = this.gameObject;

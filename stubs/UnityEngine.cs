@@ -11,7 +11,7 @@ public class Object
 {
     public string name;
 
-    public static Object Instantiate(GameObject original, Vector3 position, Quaternion rotation)
+    public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
         GameObject clone = new GameObject(original.name) { tag = original.tag };
         (clone.transform.position, clone.transform.rotation) = (position, rotation);

@@ -41,23 +41,20 @@ public class FootballScript : MonoBehaviour
     public void ShootBall()
     {
         // 1. Instantiate
-        GameObject sampleBall = Instantiate(footballPrefab, transform.position, transform.rotation);
+        GameObject football = Instantiate(footballPrefab, transform.position, transform.rotation);
 
         // 2. Pass references to the projectile so it knows who to toggle and which videoPlayer to use
-        sampleBall.GetComponent<BallColllide>().sampleFootball = this.gameObject;
+        football.GetComponent<BallColllide>().sampleFootball = this.gameObject;
         // Needed because a prefab instance cannot keep scene references from the prefab.
-        sampleBall.GetComponent<BallColllide>().videoPlayer = this.videoPlayer;
-
-        // 3. Calculate velocity
-        float direction = percentVelocity * multipliedVelocity;
+        football.GetComponent<BallColllide>().videoPlayer = this.videoPlayer;
 
         // 4. Apply velocity
-        Rigidbody rb = sampleBall.GetComponent<Rigidbody>();
+        Rigidbody rb = football.GetComponent<Rigidbody>();
         if (rb != null)
         {
             // Speed is power times multiplier, e.g. 40 frames held gives 120, times 0.1 is 12
             // along forward.
-            rb.velocity = transform.forward * direction; 
+            rb.velocity = transform.forward * (percentVelocity * multipliedVelocity);
         }
         else
         {

@@ -40,15 +40,13 @@ public class FootballScript : MonoBehaviour
     /// </summary>
     public void ShootBall()
     {
-        // 1. Instantiate
         GameObject football = Instantiate(footballPrefab, transform.position, transform.rotation);
 
-        // 2. Pass references to the projectile so it knows who to toggle and which videoPlayer to use
+        // Pass references to the projectile so it knows who to toggle and which videoPlayer to use
         football.GetComponent<BallColllide>().sampleFootball = this.gameObject;
         // Needed because a prefab instance cannot keep scene references from the prefab.
         football.GetComponent<BallColllide>().videoPlayer = this.videoPlayer;
 
-        // 4. Apply velocity
         Rigidbody rb = football.GetComponent<Rigidbody>();
         if (rb != null)
         {
@@ -61,7 +59,7 @@ public class FootballScript : MonoBehaviour
             Debug.LogError("Rigidbody not found on football!");
         }
 
-        // 5. Reset UI and Hide this sample ball
+        // Reset UI and hide this sample ball
         percentVelocity = 0;
         if (speedSlider != null)
         {
